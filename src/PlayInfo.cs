@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.Audio;
+
+
+public class PlayInfo : MonoBehaviour {
+
+    public MediaPlayerCtrl InfoGuy;
+
+
+	public AudioClip Delay;
+	public AudioClip NoDelay;
+
+	private string isBluetooth;
+
+	public void Awake()
+	{
+		isBluetooth = ChooseBT.key;
+
+		AudioSource sound = InfoGuy.GetComponent<AudioSource> ();
+
+		// Any other key value leaves the clip as set in the scene; only null also falls back to
+		// NoDelay.
+		if (isBluetooth == "Delay") {
+			sound.clip = Delay;
+		} else if (isBluetooth == "NoDelay") {
+			sound.clip = NoDelay;
+		} else if (isBluetooth == null) {
+			sound.clip = NoDelay;
+		}
+	}
+
+    public void Aim()
+    {
+        Application.LoadLevel("5.Aiming");
+    }
+}
