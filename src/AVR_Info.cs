@@ -140,6 +140,7 @@ public class AVR_Info : MonoBehaviour
         // methods keep these two opposite.
         LandHome.SetActive(true);
         MoveBack.SetActive(true);
+        StartCoroutine("MoveBackOff");
         Home.SetActive(false);
 
         // The two tips take turns. Tip2 hides at 0 s and returns at 5 s. Tip hides at 5 s and
@@ -1015,16 +1016,18 @@ public class AVR_Info : MonoBehaviour
     }
 
     /// <summary>
-    /// Ends the configurator after Step5. Unlike the other endings, Home stays visible here.
+    /// Ends the configurator after Step5. Like the other endings it hides Home; BackTo5Button
+    /// leads back to Step5.
     /// </summary>
     public void Finish()
     {
         Step5.SetActive(false);
         ScreenshotThis.SetActive(true);
         MenuButton.SetActive(true);
+        BackTo5Button.SetActive(true);
 
         BackTo4Button.SetActive(false);
-        Home.SetActive(true);
+        Home.SetActive(false);
         BackTo4_5Button.SetActive(false);
     }
 

@@ -1,0 +1,209 @@
+using UnityEngine;
+using Xunit;
+using static Play;
+
+/// <summary>FlyerInfo (scene InfoFlyer, "_f" events) and Informational ("_5" events) give the same four tours.</summary>
+public class TourTests
+{
+    static dynamic Tour(string scene) => scene == "InfoFlyer" ? Open<FlyerInfo>(scene) : Open<Informational>(scene);
+
+    static string Event(string scene, string name) => $"event app_event/{name}{(scene == "InfoFlyer" ? "_f" : "_5")}//1";
+
+    [Theory]
+    [InlineData("InfoFlyer")]
+    [InlineData("Informational")]
+    public void WirelessPageOpensAndCloses(string scene)
+    {
+        var info = Tour(scene);
+        info.WirelessPage();
+        Assert.True(info.Wireless.activeSelf && info.HomeButton.activeSelf);
+        Assert.Equal((0f, 1f), (info.Topic.alpha, info.BackButton.alpha));
+        Assert.Equal(new[] { "Wireless" }, Sounds());
+        Assert.Contains(Event(scene, "wireless"), GoogleAnalyticsV4.Hits);
+        info.BackWireless();
+        Assert.Equal((1f, true), (info.Topic.alpha, info.Topic.blocksRaycasts));
+        Assert.Empty(Sounds());
+        Wait(0.9f);
+        Assert.True(info.Wireless.activeSelf);
+        Wait(0.2f);
+        Assert.False(info.Wireless.activeSelf);
+    }
+
+    [Fact]
+    public void FlyerTopicsRemoveSingerAndSetInfoOff()
+    {
+        foreach (var topic in new[] { "WirelessPage", "StreamingPage", "HEOSAppScene", "Multiroom", "LoadFlyerBand" })
+        {
+            PlayerPrefs.DeleteKey("InfoOff");
+            var info = Open<FlyerInfo>("InfoFlyer");
+            typeof(FlyerInfo).GetMethod(topic).Invoke(info, null);
+            Assert.False(Live(info.Singer));
+            Assert.True(PlayerPrefs.HasKey("InfoOff"));
+        }
+    }
+
+    [Theory]
+    [InlineData("InfoFlyer")]
+    [InlineData("Informational")]
+    public void StreamingTourPlaysOneClipAtATime(string scene)
+    {
+        var info = Tour(scene);
+        info.StreamingPage();
+        Assert.True(info.Streaming.activeSelf && info.Radio.activeSelf && info.Cloud.activeSelf);
+        Assert.Equal(new[] { "Radio" }, Sounds());
+        Assert.Contains(Event(scene, "streaming"), GoogleAnalyticsV4.Hits);
+        info.StreamNext1();
+        Assert.Equal(new[] { "Stream" }, Sounds());
+        Assert.Equal((0f, 1f), (info.RadioText.alpha, info.StreamText.alpha));
+        info.StreamNext2();
+        Assert.Equal(new[] { "Files" }, Sounds());
+        info.StreamNext3();
+        Assert.Equal(new[] { "Devices" }, Sounds());
+        Assert.False(info.Cloud.activeSelf);
+        info.StreamNext4();
+        Assert.Empty(Sounds());
+        Assert.False(info.Streaming.activeSelf);
+        Assert.True(info.Radio.activeSelf && info.LandButton.activeSelf);
+        Assert.Equal((1f, 1f), (info.Topic.alpha, info.RadioText.alpha));
+    }
+
+    [Theory]
+    [InlineData("InfoFlyer")]
+    [InlineData("Informational")]
+    public void AppTourStepsVideosNarrationAndBandVolume(string scene)
+    {
+        var info = Tour(scene);
+        var band = (AudioSource)info.Band1.GetComponent<AudioSource>();
+        Assert.Equal(0.5f, band.volume);
+        info.HEOSAppScene();
+        Assert.Equal(0.1f, band.volume);
+        Assert.Equal(new[] { "AppScene" }, Sounds());
+        info.HeosAppNext1();
+        Assert.True(info.Step1VidObj.activeSelf);
+        Wait(0.4f);
+        Assert.Empty(Sounds());
+        Wait(0.2f);
+        Assert.Equal(new[] { "Step1Audio" }, Sounds());
+        Wait(2.5f);
+        Assert.True(info.Highlight.activeSelf);
+        info.HeosAppNext2();
+        Wait(1.9f);
+        Assert.DoesNotContain("Band1", Sounds());
+        Wait(0.2f);
+        Assert.Equal(new[] { "Step2Audio", "Band1" }, Sounds());
+        Assert.Equal("Band1Vid frame", Texture(Obj("Band1Vid")));
+        info.HeosAppNext3();
+        Wait(1.9f);
+        Assert.Equal(0.1f, band.volume);
+        Wait(0.2f);
+        Assert.Equal(0.3f, band.volume);
+        Assert.True(info.VolAnim.activeSelf);
+        info.HeosAppNext4();
+        Assert.Empty(Sounds());
+        Assert.Equal("origTexture", Texture(info.Band1));
+        Assert.False(info.AppScene.activeSelf || info.Highlight.activeSelf);
+        Assert.Equal(1f, info.Topic.alpha);
+        Assert.Contains(Event(scene, "app"), GoogleAnalyticsV4.Hits);
+    }
+
+    [Theory]
+    [InlineData("InfoFlyer", 0.3f)]
+    [InlineData("Informational", 0.1f)]
+    public void MultiroomLeftBeforeStep3PlaysTheBandAtTheQueuedVolume(string scene, float queued)
+    {
+        var info = Tour(scene);
+        info.HEOSAppScene();
+        info.HeosAppNext4();
+        info.Multiroom();
+        Assert.Equal(queued, info.Band1.GetComponent<AudioSource>().volume);
+        info.MultiroomNext4();
+        info.Multiroom();
+        Assert.Equal(0.1f, info.Band1.GetComponent<AudioSource>().volume);
+    }
+
+    [Theory]
+    [InlineData("InfoFlyer", "Band1Vid")]
+    [InlineData("Informational", "PinchBand")]
+    public void MultiroomTourGroupsAndPinches(string scene, string bandVideo)
+    {
+        var info = Tour(scene);
+        info.Multiroom();
+        Assert.Equal(bandVideo + " frame", Texture(Obj(bandVideo)));
+        Assert.Equal(1f, info.MultiNext1.alpha);
+        Assert.Contains("Band1", Sounds());
+        Wait(1.1f);
+        Assert.True(info.HEOS5Outline.activeSelf);
+        info.MultiroomNext1();
+        Wait(0.6f);
+        Assert.Equal("GroupVid frame", Texture(Obj("GroupVid")));
+        Assert.Contains("GroupAudio", Sounds());
+        Assert.False(info.HEOS7Outline.activeSelf);
+        Wait(1.5f);
+        Assert.True(info.HEOS7Outline.activeSelf);
+        info.MultiroomNext2();
+        Assert.Equal("origTexture", Texture(Obj("GroupVid")));
+        Wait(0.6f);
+        Assert.Equal("PinchVid frame", Texture(Obj("PinchVid")));
+        Assert.Contains("PinchAudio", Sounds());
+        Assert.DoesNotContain("GroupAudio", Sounds());
+        Wait(0.5f);
+        Assert.True(info.HEOS1Outline.activeSelf && info.HEOS3Outline.activeSelf);
+        info.MultiroomNext3();
+        Assert.False(info.HEOS1Outline.activeSelf || info.HEOS3Outline.activeSelf || info.HEOS7Outline.activeSelf || info.PinchVidObj.activeSelf);
+        Assert.Contains("MultiLogos", Sounds());
+        info.MultiroomNext4();
+        Assert.False(info.MultiroomScene.activeSelf || info.HEOS5Outline.activeSelf);
+        Assert.DoesNotContain("Band1", Sounds());
+        Assert.Equal(1f, info.Topic.alpha);
+        Assert.Contains(Event(scene, "multiroom"), GoogleAnalyticsV4.Hits);
+    }
+
+    [Fact]
+    public void FlyerBandLoadsAndNavigationKeepsOrClearsInfoOff()
+    {
+        var info = Open<FlyerInfo>("InfoFlyer");
+        info.LoadFlyerBand();
+        Assert.True(info.LoadingScene.activeSelf);
+        Wait(0.3f);
+        Assert.Equal(1f, info.LoadingBar.fillAmount);
+        Assert.Equal("FlyerBand", Engine.Scene);
+        Assert.Contains("event app_event/mamas_gun_f//1", GoogleAnalyticsV4.Hits);
+        Assert.True(PlayerPrefs.HasKey("InfoOff"));
+        Open<FlyerInfo>("InfoFlyer").Home();
+        Wait(0);
+        Assert.Equal("InfoFlyer", Engine.Scene);
+        Engine.Find<FlyerInfo>().Aim();
+        Wait(0);
+        Assert.Equal("5.Aiming", Engine.Scene);
+        Assert.False(PlayerPrefs.HasKey("InfoOff"));
+        PlayerPrefs.SetInt("InfoOff", 1);
+        Open<FlyerInfo>("InfoFlyer").Land();
+        Wait(0);
+        Assert.Equal("2.5 Landing Page", Engine.Scene);
+        Assert.True(PlayerPrefs.HasKey("InfoOff"));
+        Open<FlyerInfo>("InfoFlyer").Quit();
+        Assert.True(Application.QuitCalled);
+        Assert.False(PlayerPrefs.HasKey("InfoOff"));
+    }
+
+    [Fact]
+    public void InformationalBandLoadsAndNavigationGoesOn()
+    {
+        var info = Open<Informational>("Informational");
+        info.LoadBand();
+        Wait(0.3f);
+        Assert.Equal(1f, info.LoadingBar.fillAmount);
+        Assert.Equal("HouseOf Heos 1", Engine.Scene);
+        Assert.Contains("event app_event/mamas_gun_5//1", GoogleAnalyticsV4.Hits);
+        foreach (var (handler, scene) in new[] { ("Home", "Informational"), ("Aim", "5.Aiming"), ("Land", "2.5 Landing Page") })
+        {
+            typeof(Informational).GetMethod(handler).Invoke(Open<Informational>("Informational"), null);
+            Wait(0);
+            Assert.Equal(scene, Engine.Scene);
+        }
+        PlayerPrefs.SetInt("InfoOff", 1);
+        Open<Informational>("Informational").Quit();
+        Assert.True(Application.QuitCalled);
+        Assert.False(PlayerPrefs.HasKey("InfoOff"));
+    }
+}
