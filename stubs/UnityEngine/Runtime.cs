@@ -37,7 +37,7 @@ namespace UnityEngine
 
         public bool isDone { get; internal set; }
         public float progress { get; private set; }
-        internal bool Ready => frames > 9;
+        internal bool Ready => frames > 10;
 
         internal void Advance() => progress = ++frames >= 9 ? 0.9f : frames * 0.1f;
     }
