@@ -35,16 +35,8 @@ public class AimingTests
         Wait(0.2f);
         Assert.NotEqual(aim, Engine.Find<LevelLoader>());
         Assert.Equal("5.Aiming", Engine.Scene);
-        foreach (var (handler, scene) in new[] { ("BTSelect", "8.BTSelect"), ("Bluetooth", "HouseOf Heos 1"), ("Back", "5.Aiming"), ("Aim", "5.Aiming"), ("Land", "2.5 Landing Page") })
-        {
-            typeof(LevelLoader).GetMethod(handler).Invoke(Open<LevelLoader>("5.Aiming"), null);
-            Wait(0);
-            Assert.Equal(scene, Engine.Scene);
-        }
-        PlayerPrefs.SetInt("InfoOff", 1);
-        Open<LevelLoader>("5.Aiming").Quit();
-        Assert.True(Application.QuitCalled);
-        Assert.False(PlayerPrefs.HasKey("InfoOff"));
+        Loads<LevelLoader>("5.Aiming", ("BTSelect", "8.BTSelect"), ("Bluetooth", "HouseOf Heos 1"), ("Back", "5.Aiming"), ("Aim", "5.Aiming"), ("Land", "2.5 Landing Page"));
+        QuitClearsInfoOff<LevelLoader>("5.Aiming");
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using Xunit;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -26,4 +27,24 @@ static class Play
     public static string Texture(GameObject o) => o.GetComponent<Renderer>().material.mainTexture?.name;
 
     public static int Cameras() => Engine.Objects.Count(o => o.tag == "MainCamera");
+
+    /// <summary>Each handler, tapped in the scene just opened, loads its next scene.</summary>
+    public static void Loads<T>(string scene, params (string handler, string next)[] ways)
+    {
+        foreach (var (handler, next) in ways)
+        {
+            typeof(T).GetMethod(handler).Invoke(Open<T>(scene), null);
+            Wait(0);
+            Assert.Equal(next, Engine.Scene);
+        }
+    }
+
+    /// <summary>Quit ends the app and clears InfoOff.</summary>
+    public static void QuitClearsInfoOff<T>(string scene)
+    {
+        PlayerPrefs.SetInt("InfoOff", 1);
+        typeof(T).GetMethod("Quit").Invoke(Open<T>(scene), null);
+        Assert.True(Application.QuitCalled);
+        Assert.False(PlayerPrefs.HasKey("InfoOff"));
+    }
 }

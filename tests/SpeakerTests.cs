@@ -19,16 +19,8 @@ public class SpeakerTests
 
     static void Navigation<T>(string scene)
     {
-        foreach (var (handler, next) in new[] { ("Aim", "5.Aiming"), ("Land", "2.5 Landing Page") })
-        {
-            typeof(T).GetMethod(handler).Invoke(Open<T>(scene), null);
-            Wait(0);
-            Assert.Equal(next, Engine.Scene);
-        }
-        PlayerPrefs.SetInt("InfoOff", 1);
-        typeof(T).GetMethod("Quit").Invoke(Open<T>(scene), null);
-        Assert.True(Application.QuitCalled);
-        Assert.False(PlayerPrefs.HasKey("InfoOff"));
+        Loads<T>(scene, ("Aim", "5.Aiming"), ("Land", "2.5 Landing Page"));
+        QuitClearsInfoOff<T>(scene);
     }
 
     [Fact]

@@ -169,21 +169,11 @@ public class TourTests
         Assert.Equal("FlyerBand", Engine.Scene);
         Assert.Contains("event app_event/mamas_gun_f//1", GoogleAnalyticsV4.Hits);
         Assert.True(PlayerPrefs.HasKey("InfoOff"));
-        Open<FlyerInfo>("InfoFlyer").Home();
-        Wait(0);
-        Assert.Equal("InfoFlyer", Engine.Scene);
-        Engine.Find<FlyerInfo>().Aim();
-        Wait(0);
-        Assert.Equal("5.Aiming", Engine.Scene);
-        Assert.False(PlayerPrefs.HasKey("InfoOff"));
-        PlayerPrefs.SetInt("InfoOff", 1);
-        Open<FlyerInfo>("InfoFlyer").Land();
-        Wait(0);
-        Assert.Equal("2.5 Landing Page", Engine.Scene);
+        Loads<FlyerInfo>("InfoFlyer", ("Home", "InfoFlyer"), ("Land", "2.5 Landing Page"));
         Assert.True(PlayerPrefs.HasKey("InfoOff"));
-        Open<FlyerInfo>("InfoFlyer").Quit();
-        Assert.True(Application.QuitCalled);
+        Loads<FlyerInfo>("InfoFlyer", ("Aim", "5.Aiming"));
         Assert.False(PlayerPrefs.HasKey("InfoOff"));
+        QuitClearsInfoOff<FlyerInfo>("InfoFlyer");
     }
 
     [Fact]
@@ -195,15 +185,7 @@ public class TourTests
         Assert.Equal(1f, info.LoadingBar.fillAmount);
         Assert.Equal("HouseOf Heos 1", Engine.Scene);
         Assert.Contains("event app_event/mamas_gun_5//1", GoogleAnalyticsV4.Hits);
-        foreach (var (handler, scene) in new[] { ("Home", "Informational"), ("Aim", "5.Aiming"), ("Land", "2.5 Landing Page") })
-        {
-            typeof(Informational).GetMethod(handler).Invoke(Open<Informational>("Informational"), null);
-            Wait(0);
-            Assert.Equal(scene, Engine.Scene);
-        }
-        PlayerPrefs.SetInt("InfoOff", 1);
-        Open<Informational>("Informational").Quit();
-        Assert.True(Application.QuitCalled);
-        Assert.False(PlayerPrefs.HasKey("InfoOff"));
+        Loads<Informational>("Informational", ("Home", "Informational"), ("Aim", "5.Aiming"), ("Land", "2.5 Landing Page"));
+        QuitClearsInfoOff<Informational>("Informational");
     }
 }
