@@ -46,24 +46,28 @@ public class AvrTests
         Assert.Equal(new[] { "ImmerseScene" }, Sounds());
         avr.IANext1();
         Assert.True(avr.AVR.activeSelf);
+        Shows(avr.IANext_2, avr.IANext_1);
         Wait(1.9f);
         Assert.False(avr.SideSpeakers.activeSelf);
         Wait(0.2f);
         Assert.True(avr.SideSpeakers.activeSelf && avr.SideWaves.activeSelf);
         Assert.Equal(new[] { "AVR" }, Sounds());
         avr.IANext2();
+        Shows(avr.IANext_3, avr.IANext_2);
         Wait(0.1f);
         Assert.False(avr.Soundbar.activeSelf);
         Assert.True(avr.Sub.activeSelf && avr.CentreSpeaker.activeSelf && avr.RearSpeakers.activeSelf);
         Assert.Equal(new[] { "CentreWaves" }, Sounds());
         avr.IANext3();
+        Shows(avr.IANext_4, avr.IANext_3);
         Assert.True(avr.TVScreen.activeSelf);
         Assert.False(avr.GuitarScreen.activeSelf);
         Assert.Equal(new[] { "TVScreen" }, Sounds());
         avr.IANext4();
         Assert.False(avr.Sub.activeSelf || avr.SideSpeakers.activeSelf || avr.TVScreen.activeSelf || avr.AVR.activeSelf || avr.Home.activeSelf);
         Assert.Equal(-1, avr.VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].speed);
-        Assert.Equal(1, avr.Topic.alpha);
+        Shows(avr.Topic, avr.IANext_4);
+        Assert.True(avr.LandHome.activeSelf && avr.SingleTip.activeSelf);
         Assert.Empty(Sounds());
         Wait(0.9f);
         Assert.False(avr.FlyerAVR.activeSelf);
@@ -83,6 +87,7 @@ public class AvrTests
         Wait(3.1f);
         Assert.False(avr.SubWifi.activeSelf);
         avr.CentreYes();
+        Assert.True(avr.CentreSpeaker.activeSelf && avr.Step4.activeSelf);
         avr.SurroundYes();
         avr.SurroundWireless();
         Assert.True(avr.Step5.activeSelf && avr.HEOS1.activeSelf && avr.HEOS1Tick.activeSelf);
@@ -102,6 +107,7 @@ public class AvrTests
         var avr = Open<AVR_Info>("HEOS_AVR");
         avr.Configurator();
         avr.SpeakersNo();
+        Assert.True(avr.ScreenshotThis.activeSelf && avr.MenuButton.activeSelf);
         Assert.False(avr.Home.activeSelf);
         avr.BackToSpeakers();
         Assert.True(avr.Step1.activeSelf && avr.Home.activeSelf);
@@ -150,8 +156,15 @@ public class AvrTests
         var buttons = new[] { avr.HEOS1Button, avr.HEOS3Button, avr.HEOS5Button, avr.HEOS7Button, avr.HEOSAMPButton };
         var choices = new Action[] { avr.Step5_HEOS1, avr.Step5_HEOS3, avr.Step5_HEOS5, avr.Step5_HEOS7, avr.Step5_HEOSAMP };
         avr.SurroundWireless();
-        for (var chosen = choices.Length - 1; chosen >= 0; chosen--)
+        for (var chosen = 0; chosen < choices.Length; chosen++)
         {
+            for (var i = 0; i < models.Length; i++)
+            {
+                models[i].SetActive(true);
+                ticks[i].SetActive(true);
+                buttons[i].color = Color.grey;
+            }
+            avr.GenericRear.SetActive(true);
             choices[chosen]();
             for (var i = 0; i < models.Length; i++)
             {

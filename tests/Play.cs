@@ -28,6 +28,13 @@ static class Play
 
     public static int Cameras() => Engine.Objects.Count(o => o.tag == "MainCamera");
 
+    /// <summary>The step's panel now shows and takes taps; the one before is hidden and lets them through.</summary>
+    public static void Shows(CanvasGroup step, CanvasGroup before)
+    {
+        Assert.Equal((1f, true), (step.alpha, step.blocksRaycasts));
+        Assert.Equal((0f, false), (before.alpha, before.blocksRaycasts));
+    }
+
     /// <summary>Each handler, tapped in the scene just opened, loads its next scene.</summary>
     public static void Loads<T>(string scene, params (string handler, string next)[] ways)
     {

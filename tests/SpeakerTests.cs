@@ -35,7 +35,8 @@ public class SpeakerTests
         Assert.True(view.GoPack.activeSelf && view.GoPackSpline.activeSelf);
         Assert.False(view.Splines.activeSelf);
         Assert.Equal(new[] { "GoPack" }, Sounds());
-        Assert.Equal((1f, 0f), (view.SpeakerNext2.alpha, view.SpeakerNext1.alpha));
+        Shows(view.SpeakerNext2, view.SpeakerNext1);
+        Assert.Equal((1f, 0f), (view.GoPackText.alpha, view.SpeakerFeatures.alpha));
         PanelAndNavigation<HEOS1Info>("HEOS1_Info", "heos_icon_1");
     }
 
@@ -61,6 +62,7 @@ public class SpeakerTests
         Assert.Contains("LeftSpline Extend", Engine.Played);
         Assert.Contains("RightSpline Extend", Engine.Played);
         Assert.Equal((0f, 1f), (view.SpeakerFeatures.alpha, view.SpeakerLR.alpha));
+        Shows(view.SpeakerNext2, view.SpeakerNext1);
         view.LoadInfo();
         Assert.Empty(Sounds());
         Wait(0.3f);
@@ -82,7 +84,8 @@ public class SpeakerTests
         view.HEOS5Scene();
         Assert.True(view.FacePlate.activeSelf && view.LRSplines.activeSelf);
         Assert.Equal(new[] { "FacePlate" }, Sounds());
-        Assert.Equal((1f, 1f), (view.SpeakerLR.alpha, view.SpeakerNext2.alpha));
+        Assert.Equal((1f, 0f), (view.SpeakerLR.alpha, view.SpeakerFeatures.alpha));
+        Shows(view.SpeakerNext2, view.SpeakerNext1);
         PanelAndNavigation<HEOS7Info>("HEOS7_Info", "heos_icon_7");
     }
 }

@@ -7,6 +7,13 @@ public class TourTests
 {
     static dynamic Tour(string scene) => scene == "InfoFlyer" ? Open<FlyerInfo>(scene) : Open<Informational>(scene);
 
+    /// <summary>Inside a topic the menu is hidden and Home replaces Land.</summary>
+    static void InTopic(dynamic info, bool inside)
+    {
+        Assert.Equal((inside, !inside), (info.HomeButton.activeSelf, info.LandButton.activeSelf));
+        Assert.Equal(inside ? 0f : 1f, info.Topic.alpha);
+    }
+
     static string Event(string scene, string name) => $"event app_event/{name}{(scene == "InfoFlyer" ? "_f" : "_5")}//1";
 
     [Theory]
@@ -16,12 +23,14 @@ public class TourTests
     {
         var info = Tour(scene);
         info.WirelessPage();
-        Assert.True(info.Wireless.activeSelf && info.HomeButton.activeSelf);
-        Assert.Equal((0f, 1f), (info.Topic.alpha, info.BackButton.alpha));
+        Assert.True(info.Wireless.activeSelf);
+        InTopic(info, true);
+        Shows(info.BackButton, info.Topic);
         Assert.Equal(new[] { "Wireless" }, Sounds());
         Assert.Contains(Event(scene, "wireless"), GoogleAnalyticsV4.Hits);
         info.BackWireless();
-        Assert.Equal((1f, true), (info.Topic.alpha, info.Topic.blocksRaycasts));
+        InTopic(info, false);
+        Shows(info.Topic, info.BackButton);
         Assert.Empty(Sounds());
         Wait(0.9f);
         Assert.True(info.Wireless.activeSelf);
@@ -50,21 +59,28 @@ public class TourTests
         var info = Tour(scene);
         info.StreamingPage();
         Assert.True(info.Streaming.activeSelf && info.Radio.activeSelf && info.Cloud.activeSelf);
+        InTopic(info, true);
+        Assert.Equal((1f, true), (info.Next1.alpha, info.Next1.blocksRaycasts));
         Assert.Equal(new[] { "Radio" }, Sounds());
         Assert.Contains(Event(scene, "streaming"), GoogleAnalyticsV4.Hits);
         info.StreamNext1();
         Assert.Equal(new[] { "Stream" }, Sounds());
         Assert.Equal((0f, 1f), (info.RadioText.alpha, info.StreamText.alpha));
+        Shows(info.Next2, info.Next1);
         info.StreamNext2();
         Assert.Equal(new[] { "Files" }, Sounds());
+        Shows(info.Next3, info.Next2);
         info.StreamNext3();
         Assert.Equal(new[] { "Devices" }, Sounds());
+        Shows(info.Next4, info.Next3);
         Assert.False(info.Cloud.activeSelf);
         info.StreamNext4();
         Assert.Empty(Sounds());
         Assert.False(info.Streaming.activeSelf);
-        Assert.True(info.Radio.activeSelf && info.LandButton.activeSelf);
-        Assert.Equal((1f, 1f), (info.Topic.alpha, info.RadioText.alpha));
+        Assert.True(info.Radio.activeSelf);
+        Assert.Equal((0f, false), (info.Next4.alpha, info.Next4.blocksRaycasts));
+        Assert.Equal(1f, info.RadioText.alpha);
+        InTopic(info, false);
     }
 
     [Theory]
@@ -78,8 +94,10 @@ public class TourTests
         info.HEOSAppScene();
         Assert.Equal(0.1f, band.volume);
         Assert.Equal(new[] { "AppScene" }, Sounds());
+        InTopic(info, true);
         info.HeosAppNext1();
         Assert.True(info.Step1VidObj.activeSelf);
+        Shows(info.AppNext2, info.AppNext1);
         Wait(0.4f);
         Assert.Empty(Sounds());
         Wait(0.2f);
@@ -87,12 +105,14 @@ public class TourTests
         Wait(2.5f);
         Assert.True(info.Highlight.activeSelf);
         info.HeosAppNext2();
+        Shows(info.AppNext3, info.AppNext2);
         Wait(1.9f);
         Assert.DoesNotContain("Band1", Sounds());
         Wait(0.2f);
         Assert.Equal(new[] { "Step2Audio", "Band1" }, Sounds());
         Assert.Equal("Band1Vid frame", Texture(Obj("Band1Vid")));
         info.HeosAppNext3();
+        Shows(info.AppNext4, info.AppNext3);
         Wait(1.9f);
         Assert.Equal(0.1f, band.volume);
         Wait(0.2f);
@@ -102,7 +122,7 @@ public class TourTests
         Assert.Empty(Sounds());
         Assert.Equal("origTexture", Texture(info.Band1));
         Assert.False(info.AppScene.activeSelf || info.Highlight.activeSelf);
-        Assert.Equal(1f, info.Topic.alpha);
+        InTopic(info, false);
         Assert.Contains(Event(scene, "app"), GoogleAnalyticsV4.Hits);
     }
 
@@ -129,11 +149,13 @@ public class TourTests
         var info = Tour(scene);
         info.Multiroom();
         Assert.Equal(bandVideo + " frame", Texture(Obj(bandVideo)));
-        Assert.Equal(1f, info.MultiNext1.alpha);
+        Assert.Equal((1f, true), (info.MultiNext1.alpha, info.MultiNext1.blocksRaycasts));
+        InTopic(info, true);
         Assert.Contains("Band1", Sounds());
         Wait(1.1f);
         Assert.True(info.HEOS5Outline.activeSelf);
         info.MultiroomNext1();
+        Shows(info.MultiNext2, info.MultiNext1);
         Wait(0.6f);
         Assert.Equal("GroupVid frame", Texture(Obj("GroupVid")));
         Assert.Contains("GroupAudio", Sounds());
@@ -141,6 +163,7 @@ public class TourTests
         Wait(1.5f);
         Assert.True(info.HEOS7Outline.activeSelf);
         info.MultiroomNext2();
+        Shows(info.MultiNext3, info.MultiNext2);
         Assert.Equal("origTexture", Texture(Obj("GroupVid")));
         Wait(0.6f);
         Assert.Equal("PinchVid frame", Texture(Obj("PinchVid")));
@@ -149,12 +172,14 @@ public class TourTests
         Wait(0.5f);
         Assert.True(info.HEOS1Outline.activeSelf && info.HEOS3Outline.activeSelf);
         info.MultiroomNext3();
+        Shows(info.MultiNext4, info.MultiNext3);
         Assert.False(info.HEOS1Outline.activeSelf || info.HEOS3Outline.activeSelf || info.HEOS7Outline.activeSelf || info.PinchVidObj.activeSelf);
         Assert.Contains("MultiLogos", Sounds());
         info.MultiroomNext4();
         Assert.False(info.MultiroomScene.activeSelf || info.HEOS5Outline.activeSelf);
         Assert.DoesNotContain("Band1", Sounds());
-        Assert.Equal(1f, info.Topic.alpha);
+        Assert.Equal((0f, false), (info.MultiNext4.alpha, info.MultiNext4.blocksRaycasts));
+        InTopic(info, false);
         Assert.Contains(Event(scene, "multiroom"), GoogleAnalyticsV4.Hits);
     }
 
