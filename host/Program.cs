@@ -23,6 +23,7 @@ static class Program
         Scenes.Install();
         var report = new Report();
         Engine.Launch(args[0]);
+        if (Engine.Scene == null) return 2;
         Engine.Step(0);
         report.Print();
         for (string line; (line = Console.ReadLine()?.Trim()) != null;)

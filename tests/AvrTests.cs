@@ -81,6 +81,7 @@ public class AvrTests
         var avr = Open<AVR_Info>("HEOS_AVR");
         avr.Configurator();
         Assert.True(avr.ConfigScene.activeSelf && avr.Step1.activeSelf && avr.Home.activeSelf);
+        Assert.Equal(new[] { "Step1" }, Sounds());
         avr.SpeakersYes();
         avr.SubWireless();
         Assert.True(avr.Sub.activeSelf && avr.SubWifi.activeSelf && avr.Step3.activeSelf);
@@ -160,11 +161,11 @@ public class AvrTests
         {
             for (var i = 0; i < models.Length; i++)
             {
-                models[i].SetActive(true);
-                ticks[i].SetActive(true);
-                buttons[i].color = Color.grey;
+                models[i].SetActive(i != chosen);
+                ticks[i].SetActive(i != chosen);
+                buttons[i].color = i != chosen ? Color.grey : Color.white;
             }
-            avr.GenericRear.SetActive(true);
+            avr.GenericRear.SetActive(chosen != 4);
             choices[chosen]();
             for (var i = 0; i < models.Length; i++)
             {
