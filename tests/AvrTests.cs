@@ -12,7 +12,9 @@ public class AvrTests
         var avr = Open<AVR_Info>("HEOS_AVR");
         Assert.Equal(1, avr.Topic.alpha);
         Assert.True(avr.SingleTip.activeSelf && avr.LandHome.activeSelf && avr.MoveBack.activeSelf);
-        Assert.False(avr.Home.activeSelf || avr.TipsObj.activeSelf || avr.VirtualRoom.activeSelf || avr.ConfigScene.activeSelf || avr.AVR.activeSelf);
+        Assert.All(new[] { avr.Home, avr.TipsObj, avr.VirtualRoom, avr.ImmerseScene, avr.WirelessScene, avr.EaseScene, avr.ConfigScene, avr.AVR,
+            avr.Sub, avr.SideSpeakers, avr.CentreSpeaker, avr.CentreWaves, avr.RearSpeakers, avr.TVScreen, avr.GenericRear, avr.HEOS3, avr.HowDoILookScene },
+            o => Assert.False(o.activeSelf));
         Assert.Equal((0f, 1f), (avr.Tip2.alpha, avr.Tip.alpha));
         Wait(2.9f);
         Assert.True(Live(avr.MoveBack));
@@ -73,6 +75,26 @@ public class AvrTests
         Assert.False(avr.FlyerAVR.activeSelf);
         Wait(0.2f);
         Assert.True(avr.FlyerAVR.activeSelf);
+    }
+
+    [Fact]
+    public void EveryTopicEntryAndExitFlipsTheTipsAndHomePairs()
+    {
+        var avr = Open<AVR_Info>("HEOS_AVR");
+        var topics = new (Action enter, Action exit)[]
+        {
+            (avr.ImmersiveAudio, avr.IANext4), (avr.Configurator, avr.BackToMenu), (avr.HowDoILook, avr.HDIL_Back),
+            (avr.WirelessSpeakers, avr.Wireless4), (avr.EasyScene, avr.Easy3),
+        };
+        foreach (var (enter, exit) in topics)
+        {
+            enter();
+            Assert.Equal((true, false, true, false), (avr.TipsObj.activeSelf, avr.SingleTip.activeSelf, avr.Home.activeSelf, avr.LandHome.activeSelf));
+            Assert.Equal((0f, false), (avr.Topic.alpha, avr.Topic.blocksRaycasts));
+            exit();
+            Assert.Equal((false, true, false, true), (avr.TipsObj.activeSelf, avr.SingleTip.activeSelf, avr.Home.activeSelf, avr.LandHome.activeSelf));
+            Assert.Equal((1f, true), (avr.Topic.alpha, avr.Topic.blocksRaycasts));
+        }
     }
 
     [Fact]

@@ -142,9 +142,9 @@ public class TourTests
     }
 
     [Theory]
-    [InlineData("InfoFlyer", "Band1Vid")]
-    [InlineData("Informational", "PinchBand")]
-    public void MultiroomTourGroupsAndPinches(string scene, string bandVideo)
+    [InlineData("InfoFlyer", "Band1Vid", "Band1VidObj")]
+    [InlineData("Informational", "PinchBand", "PinchBand")]
+    public void MultiroomTourGroupsAndPinches(string scene, string bandVideo, string restored)
     {
         var info = Tour(scene);
         info.Multiroom();
@@ -175,7 +175,9 @@ public class TourTests
         Shows(info.MultiNext4, info.MultiNext3);
         Assert.False(info.HEOS1Outline.activeSelf || info.HEOS3Outline.activeSelf || info.HEOS7Outline.activeSelf || info.PinchVidObj.activeSelf);
         Assert.Contains("MultiLogos", Sounds());
+        Assert.Equal("origTexture", Texture(Obj("PinchVid")));
         info.MultiroomNext4();
+        Assert.Equal("origTexture", Texture(Obj(restored)));
         Assert.False(info.MultiroomScene.activeSelf || info.HEOS5Outline.activeSelf);
         Assert.DoesNotContain("Band1", Sounds());
         Assert.Equal((0f, false), (info.MultiNext4.alpha, info.MultiNext4.blocksRaycasts));
