@@ -32,10 +32,7 @@ public class AvrTests
         Engine.Launch("HEOS_AVR");
         var avr = Engine.Find<AVR_Info>();
         avr.AVR.GetComponent<Animation>().Play();
-        Wait(9.9f);
-        Assert.True(avr.AVR.activeSelf);
-        Wait(0.2f);
-        Assert.False(avr.AVR.activeSelf);
+        Turns(avr.AVR, false, 10);
     }
 
     [Fact]
@@ -49,10 +46,8 @@ public class AvrTests
         avr.IANext1();
         Assert.True(avr.AVR.activeSelf);
         Shows(avr.IANext_2, avr.IANext_1);
-        Wait(1.9f);
-        Assert.False(avr.SideSpeakers.activeSelf);
-        Wait(0.2f);
-        Assert.True(avr.SideSpeakers.activeSelf && avr.SideWaves.activeSelf);
+        Turns(avr.SideSpeakers, true, 2);
+        Assert.True(avr.SideWaves.activeSelf);
         Assert.Equal(new[] { "AVR" }, Sounds());
         avr.IANext2();
         Shows(avr.IANext_3, avr.IANext_2);
@@ -71,10 +66,7 @@ public class AvrTests
         Shows(avr.Topic, avr.IANext_4);
         Assert.True(avr.LandHome.activeSelf && avr.SingleTip.activeSelf);
         Assert.Empty(Sounds());
-        Wait(0.9f);
-        Assert.False(avr.FlyerAVR.activeSelf);
-        Wait(0.2f);
-        Assert.True(avr.FlyerAVR.activeSelf);
+        Turns(avr.FlyerAVR, true, 1);
     }
 
     [Fact]
@@ -106,9 +98,8 @@ public class AvrTests
         Assert.Equal(new[] { "Step1" }, Sounds());
         avr.SpeakersYes();
         avr.SubWireless();
-        Assert.True(avr.Sub.activeSelf && avr.SubWifi.activeSelf && avr.Step3.activeSelf);
-        Wait(3.1f);
-        Assert.False(avr.SubWifi.activeSelf);
+        Assert.True(avr.Sub.activeSelf && avr.Step3.activeSelf);
+        Turns(avr.SubWifi, false, 3);
         avr.CentreYes();
         Assert.True(avr.CentreSpeaker.activeSelf && avr.Step4.activeSelf);
         avr.SurroundYes();
@@ -221,9 +212,8 @@ public class AvrTests
     {
         var avr = Open<AVR_Info>("HEOS_AVR");
         avr.WirelessSpeakers();
-        Assert.False(avr.WirelessScene.activeSelf);
-        Wait(2.1f);
-        Assert.True(avr.WirelessScene.activeSelf && avr.GenericRear.activeSelf && avr.RearWires.activeSelf);
+        Turns(avr.WirelessScene, true, 2);
+        Assert.True(avr.GenericRear.activeSelf && avr.RearWires.activeSelf);
         Assert.Equal(new[] { "WirelessNext1" }, Sounds());
         avr.Wireless1();
         Assert.True(avr.HEOS1.activeSelf && avr.WirelessWaves.activeSelf);
@@ -249,9 +239,7 @@ public class AvrTests
         Assert.Equal(1, avr.EasyNext1.alpha);
         avr.Easy1();
         Assert.True(avr.TV.activeSelf && avr.GenericRemote.activeSelf);
-        Assert.False(avr.Volume.activeSelf);
-        Wait(2.1f);
-        Assert.True(avr.Volume.activeSelf);
+        Turns(avr.Volume, true, 2);
         avr.Easy2();
         Assert.True(avr.Cloud.activeSelf);
         Assert.False(avr.TV.activeSelf || avr.IRSignal.activeSelf);

@@ -28,6 +28,15 @@ static class Play
 
     public static int Cameras() => Engine.Objects.Count(o => o.tag == "MainCamera");
 
+    /// <summary>The object is shown (or hidden) once that many seconds have passed, and not before.</summary>
+    public static void Turns(GameObject o, bool shown, float seconds)
+    {
+        Wait(seconds - 0.1f);
+        Assert.Equal(!shown, o.activeSelf);
+        Wait(0.2f);
+        Assert.Equal(shown, o.activeSelf);
+    }
+
     /// <summary>The step's panel now shows and takes taps; the one before is hidden and lets them through.</summary>
     public static void Shows(CanvasGroup step, CanvasGroup before)
     {

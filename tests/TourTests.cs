@@ -32,10 +32,7 @@ public class TourTests
         InTopic(info, false);
         Shows(info.Topic, info.BackButton);
         Assert.Empty(Sounds());
-        Wait(0.9f);
-        Assert.True(info.Wireless.activeSelf);
-        Wait(0.2f);
-        Assert.False(info.Wireless.activeSelf);
+        Turns(info.Wireless, false, 1);
     }
 
     [Fact]
@@ -159,9 +156,7 @@ public class TourTests
         Wait(0.6f);
         Assert.Equal("GroupVid frame", Texture(Obj("GroupVid")));
         Assert.Contains("GroupAudio", Sounds());
-        Assert.False(info.HEOS7Outline.activeSelf);
-        Wait(1.5f);
-        Assert.True(info.HEOS7Outline.activeSelf);
+        Turns(info.HEOS7Outline, true, 1.4f);
         info.MultiroomNext2();
         Shows(info.MultiNext3, info.MultiNext2);
         Assert.Equal("origTexture", Texture(Obj("GroupVid")));
