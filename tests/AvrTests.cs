@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static Play;
 
@@ -257,7 +256,8 @@ public class AvrTests
     public void AvrMenuLoadsItsScene(string handler, string scene)
     {
         Open<DontdestroyCamera>("2.5 Landing Page");
-        SceneManagerLoad("Flyer_AVR");
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Flyer_AVR");
+        Wait(0);
         var avr = Engine.Find<AVR_Info>();
         typeof(AVR_Info).GetMethod(handler).Invoke(avr, null);
         Wait(0);
@@ -290,11 +290,5 @@ public class AvrTests
         MoveBackChoice.ArrowKey = null;
         var choice = Open<MoveBackChoice>("HEOS_AVR");
         Assert.True(choice.MoveBack.GetComponent<Animation>().isPlaying);
-    }
-
-    static void SceneManagerLoad(string scene)
-    {
-        UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
-        Wait(0);
     }
 }
