@@ -62,15 +62,8 @@ static class Program
         }
         var (target, method) = found[0];
         Engine.Touch();
-        try
-        {
-            var arguments = method.GetParameters().Select(p => Convert.ChangeType(words.ElementAtOrDefault(1), p.ParameterType, CultureInfo.InvariantCulture));
-            method.Invoke(target, arguments.ToArray());
-        }
-        catch (Exception e)
-        {
-            Console.WriteLine("  error: " + (e.InnerException ?? e).Message);
-        }
+        Engine.Run(() => method.Invoke(target, method.GetParameters()
+            .Select(p => Convert.ChangeType(words.ElementAtOrDefault(1), p.ParameterType, CultureInfo.InvariantCulture)).ToArray()));
         Engine.Step(0);
     }
 }

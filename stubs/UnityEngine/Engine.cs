@@ -1,7 +1,7 @@
 // Stand-in for the Unity player itself, not part of Unity's API: the frame loop, scene loading by
 // the table of scenes, and blank scene content in place of the scenes and art that are not here.
-// Its driving members are Launch, Step, Touch, the tables Scenes and Tags, and what it lets the
-// host and the tests read: Scene, Objects, Find, Played.
+// Its driving members are Launch, Step, Touch, Run, the tables Scenes and Tags, and what it lets
+// the host and the tests read: Scene, Objects, Find, Played.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -117,8 +117,8 @@ namespace UnityEngine
             return more;
         }
 
-        /// <summary>As in Unity, an exception in a script is logged and the frame goes on.</summary>
-        internal static void Run(Action action)
+        /// <summary>As in Unity, an exception in a script or a tapped handler is logged and the frame goes on.</summary>
+        public static void Run(Action action)
         {
             try { action(); }
             catch (Exception e)
