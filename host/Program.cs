@@ -30,7 +30,11 @@ static class Program
         {
             if (line.Length == 0) continue;
             Console.WriteLine("> " + line);
-            if (line.StartsWith("wait ")) Engine.Step(float.Parse(line.Substring(5), CultureInfo.InvariantCulture));
+            if (line.StartsWith("wait "))
+            {
+                if (float.TryParse(line.Substring(5), NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds)) Engine.Step(seconds);
+                else Console.WriteLine($"  wait takes seconds, as in wait 1.5, not {line.Substring(5)}");
+            }
             else if (line.StartsWith("load "))
             {
                 SceneManager.LoadScene(line.Substring(5));

@@ -13,20 +13,24 @@ sealed class Report
     /// <summary>How a blank object starts, the "before" of objects a scene has just made.</summary>
     static readonly Dictionary<string, string> Blank = new Dictionary<string, string>
     {
-        ["is"] = "shown", ["alpha"] = "1", ["raycasts"] = "on", ["sound"] = "stopped", ["volume"] = "1",
+        ["is"] = "shown", ["alpha"] = "1", ["raycasts"] = "on", ["sound"] = "stopped", ["clip"] = "none", ["volume"] = "1",
         ["colour"] = "white", ["fill"] = "1", ["renderer"] = "on", ["texture"] = "none",
     };
 
     Dictionary<GameObject, Dictionary<string, string>> last = new Dictionary<GameObject, Dictionary<string, string>>();
-    string scene;
-    int played, hits, urls;
+    int loads, played, hits, urls;
     Dictionary<string, int> prefs = new Dictionary<string, int>();
     bool quit;
 
     public void Print()
     {
         var now = Engine.Objects.ToDictionary(o => o, Describe);
-        if (Engine.Scene != scene) Console.WriteLine("  scene now " + (scene = Engine.Scene));
+        if (Engine.Loads != loads)
+        {
+            Console.WriteLine("  scene now " + Engine.Scene);
+            foreach (var kept in now.Keys.Where(last.ContainsKey)) Console.WriteLine($"  {kept.name} kept");
+            loads = Engine.Loads;
+        }
         else foreach (var gone in last.Keys.Where(o => !now.ContainsKey(o))) Console.WriteLine($"  {gone.name} destroyed");
         foreach (var (o, state) in now)
         {
@@ -58,6 +62,7 @@ sealed class Report
         if (o.GetComponent<AudioSource>() is AudioSource sound)
         {
             state["sound"] = sound.isPlaying ? "playing " + (sound.clip?.name ?? "its clip") : "stopped";
+            state["clip"] = sound.clip?.name ?? "none";
             state["volume"] = sound.volume.ToString();
         }
         if (o.GetComponent<Image>() is Image image)

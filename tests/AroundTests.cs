@@ -95,9 +95,8 @@ public class AroundTests
     {
         Scenes.Install();
         Engine.Launch("ButtonClick");
-        Engine.Find<ButtonClick>().Scene = "Landing";
         Wait(1);
-        Assert.Equal(new[] { "screen Landing" }, GoogleAnalyticsV4.Hits);
+        Assert.Equal(new[] { "screen ButtonClick" }, GoogleAnalyticsV4.Hits);
     }
 
     [Fact]
@@ -117,7 +116,8 @@ public class AroundTests
     public void HostOpensAScenePrintsWhatChangesAndTakesTaps()
     {
         DropDownMenu.key = null;
-        var shown = Host("5.Aiming", "LoadHEOS1\nnope\n");
+        var shown = Host("5.Aiming", "Aim\nLoadHEOS1\nnope\n");
+        Assert.Contains("> Aim\n  scene now 5.Aiming\n", shown);
         Assert.Contains("scene now HEOS1_Info", shown);
         Assert.Contains("animation Woofer1 Extend", shown);
         Assert.Contains("analytics event app_event/scan_heos1//1", shown);

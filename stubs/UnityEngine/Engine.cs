@@ -1,7 +1,7 @@
 // Stand-in for the Unity player itself, not part of Unity's API: the frame loop, scene loading by
 // the table of scenes, and blank scene content in place of the scenes and art that are not here.
 // Its driving members are Launch, Step, Touch, Run, the tables Scenes and Tags, and what it lets
-// the host and the tests read: Scene, Objects, Find, Played.
+// the host and the tests read: Scene, Loads, Objects, Find, Played.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,6 +24,9 @@ namespace UnityEngine
         public static readonly List<string> Played = new List<string>();
 
         public static string Scene { get; private set; }
+
+        /// <summary>How many scene loads there have been, a reload of the open scene too.</summary>
+        public static int Loads { get; private set; }
         public static IReadOnlyList<GameObject> Objects => objects;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -137,12 +140,14 @@ namespace UnityEngine
             }
             foreach (var o in objects.Where(o => !o.kept).ToList()) o.Remove();
             Scene = scene;
+            Loads++;
             var made = new Dictionary<string, GameObject>();
             var holders = scripts.Select(type => Hold(type, made)).ToList();
             foreach (var holder in holders) holder.SetActive(true);
         }
 
-        /// <summary>Makes a script's object hidden, fills the script's public fields with blank content, then lets Awake run.</summary>
+        /// <summary>Makes a script's object hidden, fills the script's public fields with blank content (a string
+        /// with the scene's name), then lets Awake run.</summary>
         static GameObject Hold(Type script, Dictionary<string, GameObject> made)
         {
             var holder = new GameObject(script.Name) { tag = Tags.GetValueOrDefault(script, "Untagged") };
@@ -151,7 +156,8 @@ namespace UnityEngine
             foreach (var field in script.GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
                 var type = field.FieldType;
-                if (type == typeof(AudioClip)) field.SetValue(component, new AudioClip { name = field.Name });
+                if (type == typeof(string)) field.SetValue(component, Scene);
+                else if (type == typeof(AudioClip)) field.SetValue(component, new AudioClip { name = field.Name });
                 else if (type == typeof(Texture)) field.SetValue(component, new Texture { name = field.Name });
                 else if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
                 {
