@@ -24,7 +24,7 @@ namespace UnityEngine
             if (!gameObject.activeSelf) return false;
             var state = this[animation];
             foreach (var other in states.Values.Where(s => s != state)) other.Stop();
-            if (state.speed >= 0 ? state.time >= state.length : state.time <= 0) state.time = state.speed >= 0 ? 0 : state.length;
+            if (state.RunOut) state.time = state.speed >= 0 ? 0 : state.length;
             state.playing = true;
             Engine.Played.Add(gameObject.name + " " + animation);
             return true;
@@ -40,7 +40,7 @@ namespace UnityEngine
             foreach (var state in states.Values.Where(s => s.playing))
             {
                 state.time += deltaTime * state.speed;
-                if (state.speed >= 0 ? state.time >= state.length : state.time <= 0) state.Stop();
+                if (state.RunOut) state.Stop();
             }
         }
 
@@ -53,6 +53,9 @@ namespace UnityEngine
         public float speed { get; set; } = 1;
         public float time { get; set; }
         public float length => 1;
+
+        /// <summary>The clip has reached its end in the way it plays: forward at its length, backward at 0.</summary>
+        internal bool RunOut => speed >= 0 ? time >= length : time <= 0;
 
         internal void Stop()
         {
