@@ -479,8 +479,9 @@ public class AVR_Info : MonoBehaviour
 
         FlyerAVR.SetActive(false);
 
-        // The sub is sent to the couch position here. The immersive scene moves it to the side
-        // with SubToSide instead.
+        // The sub is sent to the couch position here and again when SubWireless shows it, as a
+        // clip does not play on a hidden object. The immersive scene moves it to the side with
+        // SubToSide instead.
         Sub.GetComponent<Animation>().Play("SubToCouch");
         HEOSWifi.SetActive(false);
         SubWifi.SetActive(false);
@@ -650,6 +651,7 @@ public class AVR_Info : MonoBehaviour
         Step2_5.SetActive(false);
 
         Sub.SetActive(true);
+        Sub.GetComponent<Animation>().Play("SubToCouch");
         SubWifi.SetActive(true);
         GenericSub.SetActive(false);
         SubWires.GetComponent<Animation>().Play("SubWiresAnim");
@@ -694,7 +696,8 @@ public class AVR_Info : MonoBehaviour
         Step4.SetActive(false);
 
         CentreSpeaker.SetActive(false);
-        BackTo2Button.SetActive(true);
+        BackTo2Button.SetActive(!Sub.activeSelf && !GenericSub.activeSelf);
+        BackTo2_5Button.SetActive(Sub.activeSelf || GenericSub.activeSelf);
 
         Step3.GetComponent<AudioSource>().Play();
     }
@@ -1067,6 +1070,8 @@ public class AVR_Info : MonoBehaviour
 
         ConfigScene.SetActive(false);
         MenuButton.SetActive(false);
+        ScreenshotThis.SetActive(false);
+        BackTo5Button.SetActive(false);
         AVR.SetActive(false);
 
         HEOSWifi.SetActive(false);
@@ -1176,6 +1181,7 @@ public class AVR_Info : MonoBehaviour
         RearSpeakers.SetActive(true);
         HEOS1.SetActive(false);
         RearWires.SetActive(true);
+        RearWires.GetComponent<Animation>().Play("RearWiresReset");
         SideSpeakers.SetActive(true);
         CentreSpeaker.SetActive(true);
 
@@ -1202,7 +1208,7 @@ public class AVR_Info : MonoBehaviour
     }
 
     /// <summary>
-    /// RearWires is switched off before its reset clip is played on it.
+    /// RearWires is switched off here, so its reset clip has no effect until WS_ON plays it again.
     /// </summary>
     public void Wireless2()
     {

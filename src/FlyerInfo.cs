@@ -149,6 +149,7 @@ public class FlyerInfo : MonoBehaviour
 		HomeButton.SetActive (true);
 		googleAnalytics.LogEvent("app_event", "wireless_f", "", 1);
 
+		StopCoroutine ("WirelessOff");
 		Wireless.SetActive (true);
 		// Opening any topic removes Singer and sets InfoOff to 1. Aim and Quit delete that key
 		// again.
@@ -205,6 +206,7 @@ public class FlyerInfo : MonoBehaviour
 		Next1.alpha = 1;
 		Next1.blocksRaycasts = true;
 		Topic.alpha = 0;
+		Topic.blocksRaycasts = false;
 
 		Radio.GetComponent<AudioSource> ().Play ();
         Radio.SetActive(true);
@@ -284,6 +286,7 @@ public class FlyerInfo : MonoBehaviour
 		FilesText.alpha = 0;
 		StreamText.alpha = 0;
 		Topic.alpha = 1;
+		Topic.blocksRaycasts = true;
 		RadioText.alpha = 1;
         Radio.SetActive (true);
 		LandButton.SetActive (true);
@@ -315,6 +318,7 @@ public class FlyerInfo : MonoBehaviour
 		AppScene.GetComponent<Animation> ().Play ("AppGrow");
 
 		Topic.alpha = 0;
+		Topic.blocksRaycasts = false;
 		AppNext1.alpha = 1;
 		AppNext1.blocksRaycasts = true;
 
@@ -463,6 +467,7 @@ public class FlyerInfo : MonoBehaviour
 		AppNext4.alpha = 0;
 		AppNext4.blocksRaycasts = false;
 		Topic.alpha = 1;
+		Topic.blocksRaycasts = true;
 
 		AppGraphic.SetActive (true);
 		Highlight.SetActive (false);
@@ -491,6 +496,7 @@ public class FlyerInfo : MonoBehaviour
 		HEOS7Outline.SetActive (false);
 
 		Topic.alpha = 0;
+		Topic.blocksRaycasts = false;
 
 		Icons.GetComponent<Animation> ().Play ("IconsShrink");
 
@@ -636,6 +642,7 @@ public class FlyerInfo : MonoBehaviour
 		MultiNext4.alpha = 0;
 		MultiNext4.blocksRaycasts = false;
 		Topic.alpha = 1;
+		Topic.blocksRaycasts = true;
 		Band1.GetComponent<AudioSource> ().Stop ();
 
 		HEOS5Outline.SetActive (false);

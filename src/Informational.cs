@@ -198,6 +198,7 @@ public class Informational : MonoBehaviour
 
 		googleAnalytics.LogEvent("app_event", "wireless_5", string.Empty, 1);
 
+		StopCoroutine("WirelessOff");
 		Wireless.SetActive(true);
 
 		Icons.GetComponent<Animation>().Play("IconsShrink");
@@ -253,6 +254,7 @@ public class Informational : MonoBehaviour
 		Next1.blocksRaycasts = true;
 
 		Topic.alpha = 0f;
+		Topic.blocksRaycasts = false;
 
 		//First audio
 		Radio.GetComponent<AudioSource>().Play ();
@@ -327,6 +329,7 @@ public class Informational : MonoBehaviour
 		StreamText.alpha = 0f;
 
 		Topic.alpha = 1f;
+		Topic.blocksRaycasts = true;
 		RadioText.alpha = 1f;
 		Radio.SetActive(true);
 		LandButton.SetActive(true);
@@ -356,6 +359,7 @@ public class Informational : MonoBehaviour
 		AppScene.GetComponent<Animation>().Play("AppGrow");
 
 		Topic.alpha = 0f;
+		Topic.blocksRaycasts = false;
 
 		AppNext1.alpha = 1f;
 		AppNext1.blocksRaycasts = true;
@@ -510,6 +514,7 @@ public class Informational : MonoBehaviour
 		AppNext4.blocksRaycasts = false;
 
 		Topic.alpha = 1f;
+		Topic.blocksRaycasts = true;
 
 		AppGraphic.SetActive(true);
 		Highlight.SetActive(false);
@@ -535,6 +540,7 @@ public class Informational : MonoBehaviour
 		HEOS7Outline.SetActive(false);
 
 		Topic.alpha = 0f;
+		Topic.blocksRaycasts = false;
 
 		Icons.GetComponent<Animation>().Play("IconsShrink");
 
@@ -710,6 +716,7 @@ public class Informational : MonoBehaviour
 		MultiNext4.blocksRaycasts = false;
 
 		Topic.alpha = 1f;
+		Topic.blocksRaycasts = true;
 		Band1.GetComponent<AudioSource>().Stop();
 
 		HEOS5Outline.SetActive(false);

@@ -98,6 +98,7 @@ public class AvrTests
         avr.SpeakersYes();
         avr.SubWireless();
         Assert.True(avr.Sub.activeSelf && avr.Step3.activeSelf);
+        Assert.Contains("Sub SubToCouch", Engine.Played);
         Turns(avr.SubWifi, false, 3);
         avr.CentreYes();
         Assert.True(avr.CentreSpeaker.activeSelf && avr.Step4.activeSelf);
@@ -112,6 +113,9 @@ public class AvrTests
         Assert.True(avr.Step5.activeSelf && avr.HEOS1.activeSelf && avr.HEOS1Tick.activeSelf && avr.Home.activeSelf);
         Assert.False(avr.HEOS3.activeSelf || avr.BackTo5Button.activeSelf || avr.ScreenshotThis.activeSelf);
         Assert.Equal(Color.grey, avr.HEOS1Button.color);
+        avr.Finish();
+        avr.BackToMenu();
+        Assert.False(avr.ScreenshotThis.activeSelf || avr.BackTo5Button.activeSelf);
     }
 
     [Fact]
@@ -139,7 +143,7 @@ public class AvrTests
         avr.SubWired();
         avr.CentreYes();
         avr.BackToCentre();
-        Assert.True(avr.Step3.activeSelf && avr.BackTo2Button.activeSelf);
+        Assert.True(avr.Step3.activeSelf && avr.BackTo2_5Button.activeSelf);
         Assert.False(avr.CentreSpeaker.activeSelf || avr.Step4.activeSelf);
         avr.CentreNo();
         avr.SurroundYes();

@@ -7,11 +7,11 @@ public class TourTests
 {
     static dynamic Tour(string scene) => scene == "InfoFlyer" ? Open<FlyerInfo>(scene) : Open<Informational>(scene);
 
-    /// <summary>Inside a topic the menu is hidden and Home replaces Land.</summary>
+    /// <summary>Inside a topic the menu is hidden, lets taps through, and Home replaces Land.</summary>
     static void InTopic(dynamic info, bool inside)
     {
         Assert.Equal((inside, !inside), (info.HomeButton.activeSelf, info.LandButton.activeSelf));
-        Assert.Equal(inside ? 0f : 1f, info.Topic.alpha);
+        Assert.Equal((inside ? 0f : 1f, !inside), (info.Topic.alpha, info.Topic.blocksRaycasts));
     }
 
     static string Event(string scene, string name) => $"event app_event/{name}{(scene == "InfoFlyer" ? "_f" : "_5")}//1";

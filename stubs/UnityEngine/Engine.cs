@@ -104,11 +104,14 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Live() => FindAll<MonoBehaviour>().Where(s => s.gameObject.activeSelf).ToList();
 
-        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
+        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body, string name = null)
         {
-            var routine = new Routine { owner = owner, body = body };
+            var routine = new Routine { owner = owner, body = body, name = name };
             if (Advance(routine)) routines.Add(routine);
         }
+
+        /// <summary>Stops the owner's coroutines that were started by that method name.</summary>
+        internal static void StopCoroutine(MonoBehaviour owner, string name) => routines.RemoveAll(r => r.owner == owner && r.name == name);
 
         /// <summary>Runs a coroutine to its next yield; false once it has ended.</summary>
         static bool Advance(Routine routine)
@@ -178,6 +181,7 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public IEnumerator body;
+            public string name;
             public long frame;
             public double until;
 

@@ -110,7 +110,9 @@ namespace UnityEngine
         /// <summary>Calls a method of the script by name, as Unity does for Start, Update and invokes.</summary>
         internal object Call(string method) => GetType().GetMethod(method, Declared, Type.EmptyTypes)?.Invoke(this, null);
 
-        public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Call(methodName));
+        public void StartCoroutine(string methodName) => Engine.StartCoroutine(this, (IEnumerator)Call(methodName), methodName);
+
+        public void StopCoroutine(string methodName) => Engine.StopCoroutine(this, methodName);
 
         public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
