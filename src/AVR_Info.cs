@@ -422,7 +422,7 @@ public class AVR_Info : MonoBehaviour
         // set to its length so it starts from the last frame. Started from time 0, a reversed clip
         // would end at once.
         VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].speed = -1;
-        VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].time = (VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].length);
+        VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].time = VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].length;
         VirtualRoom.GetComponent<Animation>().Play();
 
         Icons.GetComponent<Animation>().Play("IconsGrow");
@@ -1049,7 +1049,7 @@ public class AVR_Info : MonoBehaviour
 
         // Same reverse playback as in IANext4: play from the end backwards.
         VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].speed = -1;
-        VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].time = (VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].length);
+        VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].time = VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].length;
         VirtualRoom.GetComponent<Animation>().Play();
         Icons.GetComponent<Animation>().Play("IconsGrow");
 
@@ -1269,7 +1269,7 @@ public class AVR_Info : MonoBehaviour
         Topic.blocksRaycasts = true;
 
         VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].speed = -1;
-        VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].time = (VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].length);
+        VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].time = VirtualRoom.GetComponent<Animation>()["LivingRoomAnim"].length;
         VirtualRoom.GetComponent<Animation>().Play();
 
         Icons.GetComponent<Animation>().Play("IconsGrow");
