@@ -3,16 +3,16 @@ using UnityEngine.SceneManagement;
 
 public class InfoPage : MonoBehaviour
 {
-private string WebURL;
-private string WebURL2;
+private string ButtonLanguage;
+private string DropDownLanguage;
 
 	/// <summary>
 	/// Both language values are copied once here, so later changes are not seen.
 	/// </summary>
 	void Awake ()
 	{
-		WebURL = SetLang.Language;
-		WebURL2 = DropDownMenu.key;
+		ButtonLanguage = SetLang.Language;
+		DropDownLanguage = DropDownMenu.key;
 	}
 
 	public void BackInfo()
@@ -29,19 +29,19 @@ private string WebURL2;
 	{
 		// Checks run in this order, so if the two sources name different languages the earlier
 		// language wins. When neither matches any of the four, no page is opened.
-		if (WebURL == "English" || WebURL2 == "English")
+		if (ButtonLanguage == "English" || DropDownLanguage == "English")
 		{
 			Application.OpenURL("http://brand-site.example/product3d/en/index.html#1");
 			Debug.Log("EngSite");
-		}else if (WebURL == "Dutch" || WebURL2 == "Dutch")
+		}else if (ButtonLanguage == "Dutch" || DropDownLanguage == "Dutch")
 		{
 			Application.OpenURL("http://brand-site.example/product3d/nl/index.html#1");
 			Debug.Log("DutchSite");
-		} else if (WebURL == "French" || WebURL2 == "French")
+		} else if (ButtonLanguage == "French" || DropDownLanguage == "French")
 		{
 			Application.OpenURL("http://brand-site.example/product3d/fr/index.html#1");
 			Debug.Log("FreSite");
-		} else if (WebURL == "German" || WebURL2 == "German")
+		} else if (ButtonLanguage == "German" || DropDownLanguage == "German")
 		{
 			Application.OpenURL("http://brand-site.example/product3d/de/index.html#1");
 			Debug.Log("GerSite");

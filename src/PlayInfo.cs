@@ -10,21 +10,21 @@ public class PlayInfo : MonoBehaviour {
 	public AudioClip Delay;
 	public AudioClip NoDelay;
 
-	private string isBluetooth;
+	private string bluetoothChoice;
 
 	public void Awake()
 	{
-		isBluetooth = ChooseBT.key;
+		bluetoothChoice = ChooseBT.key;
 
 		AudioSource sound = InfoGuy.GetComponent<AudioSource> ();
 
 		// Any other key value leaves the clip as set in the scene; only null also falls back to
 		// NoDelay.
-		if (isBluetooth == "Delay") {
+		if (bluetoothChoice == "Delay") {
 			sound.clip = Delay;
-		} else if (isBluetooth == "NoDelay") {
+		} else if (bluetoothChoice == "NoDelay") {
 			sound.clip = NoDelay;
-		} else if (isBluetooth == null) {
+		} else if (bluetoothChoice == null) {
 			sound.clip = NoDelay;
 		}
 	}
